@@ -1,0 +1,43 @@
+namespace SuperLegendLib
+{
+    using System;
+    using System.Collections;
+    using System.Runtime.InteropServices;
+    using System.Runtime.InteropServices.ComTypes;
+
+    internal sealed partial class _DSuperLegendComboBoxEvents_EventProvider : _DSuperLegendComboBoxEvents_Event, IDisposable
+    {
+        private ArrayList m_aEventSinkHelpers;
+        private IConnectionPoint m_ConnectionPoint;
+        private IConnectionPointContainer m_ConnectionPointContainer;
+
+        /// <summary>
+        /// The argument must implement IConnectionPointContainer or the cast throws.
+        /// </summary>
+        public _DSuperLegendComboBoxEvents_EventProvider(object connectionPointContainer)
+        {
+            this.m_ConnectionPointContainer = (IConnectionPointContainer) connectionPointContainer;
+        }
+
+        public void Dispose()
+        {
+            this.Finalize();
+            GC.SuppressFinalize(this);
+        }
+
+        /// <summary>
+        /// Resolves the combo box events connection point; the sink list starts empty.
+        /// </summary>
+        private void Init()
+        {
+            IConnectionPoint ppCP = null;
+            Guid riid = new Guid(new byte[] { 
+                0xfc, 0x2a, 0xf7, 0x76, 0x30, 0x43, 0xa1, 0x4b, 0xbc, 0x81, 3, 0xb7, 0x17, 0x66, 0x39, 0xc1
+             });
+            // m_ConnectionPoint is set only after FindConnectionPoint returns.
+            this.m_ConnectionPointContainer.FindConnectionPoint(ref riid, out ppCP);
+            this.m_ConnectionPoint = ppCP;
+            this.m_aEventSinkHelpers = new ArrayList();
+        }
+    }
+}
