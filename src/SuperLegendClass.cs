@@ -82,5 +82,23 @@ namespace SuperLegendLib
         public virtual extern void InitAllWmsLayer(bool bInitAll);
         [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall, MethodCodeType=MethodCodeType.Runtime), DispId(-552)]
         public virtual extern void AboutBox();
+        public virtual extern event _DSuperLegendEvents_ReadyStateChangeEventHandler ReadyStateChange;
+        public virtual extern event _DSuperLegendEvents_MouseDownEventHandler MouseDown;
+        public virtual extern event _DSuperLegendEvents_MouseMoveEventHandler MouseMove;
+        public virtual extern event _DSuperLegendEvents_MouseUpEventHandler MouseUp;
+        public virtual extern event _DSuperLegendEvents_ClickEventHandler Click;
+        public virtual extern event _DSuperLegendEvents_DblClickEventHandler DblClick;
+        public virtual extern event _DSuperLegendEvents_KeyDownEventHandler KeyDown;
+        public virtual extern event _DSuperLegendEvents_KeyPressEventHandler KeyPress;
+        public virtual extern event _DSuperLegendEvents_KeyUpEventHandler KeyUp;
+        public virtual extern event _DSuperLegendEvents_ModifiedEventHandler Modified;
+        public virtual extern event _DSuperLegendEvents_EditableLayerChangedEventHandler EditableLayerChanged;
+        public virtual extern event _DSuperLegendEvents_BeforeLabelEditEventHandler BeforeLabelEdit;
+        public virtual extern event _DSuperLegendEvents_AfterLabelEditEventHandler AfterLabelEdit;
+        public virtual extern event _DSuperLegendEvents_CollapsedEventHandler Collapsed;
+        public virtual extern event _DSuperLegendEvents_ExpandedEventHandler Expanded;
+        public virtual extern event _DSuperLegendEvents_NodeCheckEventHandler NodeCheck;
+        public virtual extern event _DSuperLegendEvents_NodeClickEventHandler NodeClick;
+        public virtual extern event _DSuperLegendEvents_AfterRefreshEventHandler AfterRefresh;
     }
 }

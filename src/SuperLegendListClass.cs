@@ -21,5 +21,11 @@ namespace SuperLegendLib
         public virtual extern void Refresh();
         [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall, MethodCodeType=MethodCodeType.Runtime), DispId(-552)]
         public virtual extern void AboutBox();
+        public virtual extern event _DSuperLegendListEvents_ItemSelectedEventHandler ItemSelected;
+        public virtual extern event _DSuperLegendListEvents_DblClickEventHandler DblClick;
+        public virtual extern event _DSuperLegendListEvents_MouseDownEventHandler MouseDown;
+        public virtual extern event _DSuperLegendListEvents_MouseMoveEventHandler MouseMove;
+        public virtual extern event _DSuperLegendListEvents_MouseUpEventHandler MouseUp;
+        public virtual extern event _DSuperLegendListEvents_ClickEventHandler Click;
     }
 }
