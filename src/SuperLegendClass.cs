@@ -37,9 +37,9 @@ namespace SuperLegendLib
         [PreserveSig, DispId(13), MethodImpl(MethodImplOptions.InternalCall, MethodCodeType=MethodCodeType.Runtime)]
         bool ShowThemeWizard([MarshalAs(UnmanagedType.Interface)] soLayer objLayer, bool bModify, seThemeType nThemeType);
         /// <summary>
-        /// DispId 0x10 is 16; ids 14 and 15 are not used in this interface.
+        /// DispIds 14 and 15 are not used in this interface.
         /// </summary>
-        [PreserveSig, DispId(0x10), MethodImpl(MethodImplOptions.InternalCall, MethodCodeType=MethodCodeType.Runtime)]
+        [PreserveSig, DispId(16), MethodImpl(MethodImplOptions.InternalCall, MethodCodeType=MethodCodeType.Runtime)]
         void InitAllWmsLayer(bool bInitAll);
         /// <summary>
         /// DispId -552 is the standard stock AboutBox dispatch id.
@@ -78,7 +78,7 @@ namespace SuperLegendLib
         /// </summary>
         [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall, MethodCodeType=MethodCodeType.Runtime), DispId(13)]
         public virtual extern bool ShowThemeWizard([MarshalAs(UnmanagedType.Interface)] soLayer objLayer, bool bModify, seThemeType nThemeType);
-        [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall, MethodCodeType=MethodCodeType.Runtime), DispId(0x10)]
+        [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall, MethodCodeType=MethodCodeType.Runtime), DispId(16)]
         public virtual extern void InitAllWmsLayer(bool bInitAll);
         [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall, MethodCodeType=MethodCodeType.Runtime), DispId(-552)]
         public virtual extern void AboutBox();

@@ -19,7 +19,7 @@ namespace SuperLegendLib
 		/// control raises events by these numbers, so changing one silently unbinds the handler.
 		/// </summary>
 		[MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)]
-		[DispId(unchecked((int)0xfffffd9f))]
+		[DispId(-609)]
 		void ReadyStateChange();
 
 		/// <summary>
@@ -27,23 +27,23 @@ namespace SuperLegendLib
 		/// in pixels relative to the control, per the stdole aliases.
 		/// </summary>
 		[MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)]
-		[DispId(unchecked((int)0xfffffda3))]
+		[DispId(-605)]
 		void MouseDown(short Button, short Shift, [ComAliasName("stdole.OLE_XPOS_PIXELS")] int x, [ComAliasName("stdole.OLE_YPOS_PIXELS")] int y);
 
 		[MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)]
-		[DispId(unchecked((int)0xfffffda2))]
+		[DispId(-606)]
 		void MouseMove(short Button, short Shift, [ComAliasName("stdole.OLE_XPOS_PIXELS")] int x, [ComAliasName("stdole.OLE_YPOS_PIXELS")] int y);
 
 		[MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)]
-		[DispId(unchecked((int)0xfffffda1))]
+		[DispId(-607)]
 		void MouseUp(short Button, short Shift, [ComAliasName("stdole.OLE_XPOS_PIXELS")] int x, [ComAliasName("stdole.OLE_YPOS_PIXELS")] int y);
 
 		[MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)]
-		[DispId(unchecked((int)0xfffffda8))]
+		[DispId(-600)]
 		void Click();
 
 		[MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)]
-		[DispId(unchecked((int)0xfffffda7))]
+		[DispId(-601)]
 		void DblClick();
 
 		/// <summary>
@@ -51,7 +51,7 @@ namespace SuperLegendLib
 		/// control then acts on the value written back.
 		/// </summary>
 		[MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)]
-		[DispId(unchecked((int)0xfffffda6))]
+		[DispId(-602)]
 		void KeyDown(ref short KeyCode, short Shift);
 
 		/// <summary>
@@ -59,11 +59,11 @@ namespace SuperLegendLib
 		/// control from acting on the key.
 		/// </summary>
 		[MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)]
-		[DispId(unchecked((int)0xfffffda5))]
+		[DispId(-603)]
 		void KeyPress(ref short KeyAscii);
 
 		[MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)]
-		[DispId(unchecked((int)0xfffffda4))]
+		[DispId(-604)]
 		void KeyUp(ref short KeyCode, short Shift);
 
 		/// <summary>
@@ -155,11 +155,11 @@ namespace SuperLegendLib
 		/// Refresh and AboutBox use stock dispatch IDs rather than custom numbers.
 		/// </summary>
 		[MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)]
-		[DispId(unchecked((int)0xfffffdda))]
+		[DispId(-550)]
 		void Refresh();
 
 		[MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)]
-		[DispId(unchecked((int)0xfffffdd8))]
+		[DispId(-552)]
 		void AboutBox();
 	}
 
@@ -185,23 +185,23 @@ namespace SuperLegendLib
 		/// separate source interface with its own Guid.
 		/// </summary>
 		[MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)]
-		[DispId(unchecked((int)0xfffffda7))]
+		[DispId(-601)]
 		void DblClick();
 
 		[MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)]
-		[DispId(unchecked((int)0xfffffda3))]
+		[DispId(-605)]
 		void MouseDown(short Button, short Shift, [ComAliasName("stdole.OLE_XPOS_PIXELS")] int x, [ComAliasName("stdole.OLE_YPOS_PIXELS")] int y);
 
 		[MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)]
-		[DispId(unchecked((int)0xfffffda2))]
+		[DispId(-606)]
 		void MouseMove(short Button, short Shift, [ComAliasName("stdole.OLE_XPOS_PIXELS")] int x, [ComAliasName("stdole.OLE_YPOS_PIXELS")] int y);
 
 		[MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)]
-		[DispId(unchecked((int)0xfffffda1))]
+		[DispId(-607)]
 		void MouseUp(short Button, short Shift, [ComAliasName("stdole.OLE_XPOS_PIXELS")] int x, [ComAliasName("stdole.OLE_YPOS_PIXELS")] int y);
 
 		[MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)]
-		[DispId(unchecked((int)0xfffffda8))]
+		[DispId(-600)]
 		void Click();
 	}
 
