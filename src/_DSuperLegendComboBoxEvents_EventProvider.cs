@@ -31,9 +31,7 @@ namespace SuperLegendLib
         private void Init()
         {
             IConnectionPoint ppCP = null;
-            Guid riid = new Guid(new byte[] { 
-                0xfc, 0x2a, 0xf7, 0x76, 0x30, 0x43, 0xa1, 0x4b, 0xbc, 0x81, 3, 0xb7, 0x17, 0x66, 0x39, 0xc1
-             });
+            Guid riid = typeof(_DSuperLegendComboBoxEvents).GUID;
             // m_ConnectionPoint is set only after FindConnectionPoint returns.
             this.m_ConnectionPointContainer.FindConnectionPoint(ref riid, out ppCP);
             this.m_ConnectionPoint = ppCP;

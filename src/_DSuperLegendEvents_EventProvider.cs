@@ -1080,9 +1080,7 @@ namespace SuperLegendLib
         private void Init()
         {
             IConnectionPoint ppCP = null;
-            Guid riid = new Guid(new byte[] { 
-                0x4f, 0x75, 0x32, 8, 0x7f, 0x7b, 0xef, 0x44, 0x85, 0x22, 0x4b, 0xdf, 0x94, 0xb8, 0x15, 0xd3
-             });
+            Guid riid = typeof(_DSuperLegendEvents).GUID;
             this.m_ConnectionPointContainer.FindConnectionPoint(ref riid, out ppCP);
             this.m_ConnectionPoint = ppCP;
             this.m_aEventSinkHelpers = new ArrayList();

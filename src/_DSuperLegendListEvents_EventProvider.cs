@@ -394,9 +394,7 @@ namespace SuperLegendLib
         private void Init()
         {
             IConnectionPoint ppCP = null;
-            Guid riid = new Guid(new byte[] { 
-                0x97, 0xd6, 0x16, 0xad, 0x75, 0xb4, 0xa1, 0x4e, 190, 0xd7, 0x3a, 0x18, 50, 0x15, 0x68, 170
-             });
+            Guid riid = typeof(_DSuperLegendListEvents).GUID;
             // If FindConnectionPoint fails, the exception leaves m_ConnectionPoint null and the
             // caller's add throws.
             this.m_ConnectionPointContainer.FindConnectionPoint(ref riid, out ppCP);
