@@ -31,12 +31,12 @@ namespace SuperLegendLib
                     {
                         this.Init();
                     }
-                    _DSuperLegendEvents_SinkHelper typeToAdvise = new _DSuperLegendEvents_SinkHelper();
+                    _DSuperLegendEvents_SinkHelper helper = new _DSuperLegendEvents_SinkHelper();
                     int pdwCookie = 0;
-                    this.m_ConnectionPoint.Advise(typeToAdvise, out pdwCookie);
-                    typeToAdvise.m_dwCookie = pdwCookie;
-                    typeToAdvise.m_ReadyStateChangeDelegate = value;
-                    this.m_aEventSinkHelpers.Add(typeToAdvise);
+                    this.m_ConnectionPoint.Advise(helper, out pdwCookie);
+                    helper.m_dwCookie = pdwCookie;
+                    helper.m_ReadyStateChangeDelegate = value;
+                    this.m_aEventSinkHelpers.Add(helper);
                 }
                 finally
                 {
@@ -87,12 +87,12 @@ namespace SuperLegendLib
                     {
                         this.Init();
                     }
-                    _DSuperLegendEvents_SinkHelper typeToAdvise = new _DSuperLegendEvents_SinkHelper();
+                    _DSuperLegendEvents_SinkHelper helper = new _DSuperLegendEvents_SinkHelper();
                     int pdwCookie = 0;
-                    this.m_ConnectionPoint.Advise(typeToAdvise, out pdwCookie);
-                    typeToAdvise.m_dwCookie = pdwCookie;
-                    typeToAdvise.m_MouseDownDelegate = value;
-                    this.m_aEventSinkHelpers.Add(typeToAdvise);
+                    this.m_ConnectionPoint.Advise(helper, out pdwCookie);
+                    helper.m_dwCookie = pdwCookie;
+                    helper.m_MouseDownDelegate = value;
+                    this.m_aEventSinkHelpers.Add(helper);
                 }
                 finally
                 {
@@ -143,12 +143,12 @@ namespace SuperLegendLib
                     {
                         this.Init();
                     }
-                    _DSuperLegendEvents_SinkHelper typeToAdvise = new _DSuperLegendEvents_SinkHelper();
+                    _DSuperLegendEvents_SinkHelper helper = new _DSuperLegendEvents_SinkHelper();
                     int pdwCookie = 0;
-                    this.m_ConnectionPoint.Advise(typeToAdvise, out pdwCookie);
-                    typeToAdvise.m_dwCookie = pdwCookie;
-                    typeToAdvise.m_MouseMoveDelegate = value;
-                    this.m_aEventSinkHelpers.Add(typeToAdvise);
+                    this.m_ConnectionPoint.Advise(helper, out pdwCookie);
+                    helper.m_dwCookie = pdwCookie;
+                    helper.m_MouseMoveDelegate = value;
+                    this.m_aEventSinkHelpers.Add(helper);
                 }
                 finally
                 {
@@ -199,12 +199,12 @@ namespace SuperLegendLib
                     {
                         this.Init();
                     }
-                    _DSuperLegendEvents_SinkHelper typeToAdvise = new _DSuperLegendEvents_SinkHelper();
+                    _DSuperLegendEvents_SinkHelper helper = new _DSuperLegendEvents_SinkHelper();
                     int pdwCookie = 0;
-                    this.m_ConnectionPoint.Advise(typeToAdvise, out pdwCookie);
-                    typeToAdvise.m_dwCookie = pdwCookie;
-                    typeToAdvise.m_MouseUpDelegate = value;
-                    this.m_aEventSinkHelpers.Add(typeToAdvise);
+                    this.m_ConnectionPoint.Advise(helper, out pdwCookie);
+                    helper.m_dwCookie = pdwCookie;
+                    helper.m_MouseUpDelegate = value;
+                    this.m_aEventSinkHelpers.Add(helper);
                 }
                 finally
                 {
@@ -255,12 +255,12 @@ namespace SuperLegendLib
                     {
                         this.Init();
                     }
-                    _DSuperLegendEvents_SinkHelper typeToAdvise = new _DSuperLegendEvents_SinkHelper();
+                    _DSuperLegendEvents_SinkHelper helper = new _DSuperLegendEvents_SinkHelper();
                     int pdwCookie = 0;
-                    this.m_ConnectionPoint.Advise(typeToAdvise, out pdwCookie);
-                    typeToAdvise.m_dwCookie = pdwCookie;
-                    typeToAdvise.m_ClickDelegate = value;
-                    this.m_aEventSinkHelpers.Add(typeToAdvise);
+                    this.m_ConnectionPoint.Advise(helper, out pdwCookie);
+                    helper.m_dwCookie = pdwCookie;
+                    helper.m_ClickDelegate = value;
+                    this.m_aEventSinkHelpers.Add(helper);
                 }
                 finally
                 {
@@ -311,12 +311,12 @@ namespace SuperLegendLib
                     {
                         this.Init();
                     }
-                    _DSuperLegendEvents_SinkHelper typeToAdvise = new _DSuperLegendEvents_SinkHelper();
+                    _DSuperLegendEvents_SinkHelper helper = new _DSuperLegendEvents_SinkHelper();
                     int pdwCookie = 0;
-                    this.m_ConnectionPoint.Advise(typeToAdvise, out pdwCookie);
-                    typeToAdvise.m_dwCookie = pdwCookie;
-                    typeToAdvise.m_DblClickDelegate = value;
-                    this.m_aEventSinkHelpers.Add(typeToAdvise);
+                    this.m_ConnectionPoint.Advise(helper, out pdwCookie);
+                    helper.m_dwCookie = pdwCookie;
+                    helper.m_DblClickDelegate = value;
+                    this.m_aEventSinkHelpers.Add(helper);
                 }
                 finally
                 {
@@ -367,12 +367,12 @@ namespace SuperLegendLib
                     {
                         this.Init();
                     }
-                    _DSuperLegendEvents_SinkHelper typeToAdvise = new _DSuperLegendEvents_SinkHelper();
+                    _DSuperLegendEvents_SinkHelper helper = new _DSuperLegendEvents_SinkHelper();
                     int pdwCookie = 0;
-                    this.m_ConnectionPoint.Advise(typeToAdvise, out pdwCookie);
-                    typeToAdvise.m_dwCookie = pdwCookie;
-                    typeToAdvise.m_KeyDownDelegate = value;
-                    this.m_aEventSinkHelpers.Add(typeToAdvise);
+                    this.m_ConnectionPoint.Advise(helper, out pdwCookie);
+                    helper.m_dwCookie = pdwCookie;
+                    helper.m_KeyDownDelegate = value;
+                    this.m_aEventSinkHelpers.Add(helper);
                 }
                 finally
                 {
@@ -423,12 +423,12 @@ namespace SuperLegendLib
                     {
                         this.Init();
                     }
-                    _DSuperLegendEvents_SinkHelper typeToAdvise = new _DSuperLegendEvents_SinkHelper();
+                    _DSuperLegendEvents_SinkHelper helper = new _DSuperLegendEvents_SinkHelper();
                     int pdwCookie = 0;
-                    this.m_ConnectionPoint.Advise(typeToAdvise, out pdwCookie);
-                    typeToAdvise.m_dwCookie = pdwCookie;
-                    typeToAdvise.m_KeyPressDelegate = value;
-                    this.m_aEventSinkHelpers.Add(typeToAdvise);
+                    this.m_ConnectionPoint.Advise(helper, out pdwCookie);
+                    helper.m_dwCookie = pdwCookie;
+                    helper.m_KeyPressDelegate = value;
+                    this.m_aEventSinkHelpers.Add(helper);
                 }
                 finally
                 {
@@ -479,12 +479,12 @@ namespace SuperLegendLib
                     {
                         this.Init();
                     }
-                    _DSuperLegendEvents_SinkHelper typeToAdvise = new _DSuperLegendEvents_SinkHelper();
+                    _DSuperLegendEvents_SinkHelper helper = new _DSuperLegendEvents_SinkHelper();
                     int pdwCookie = 0;
-                    this.m_ConnectionPoint.Advise(typeToAdvise, out pdwCookie);
-                    typeToAdvise.m_dwCookie = pdwCookie;
-                    typeToAdvise.m_KeyUpDelegate = value;
-                    this.m_aEventSinkHelpers.Add(typeToAdvise);
+                    this.m_ConnectionPoint.Advise(helper, out pdwCookie);
+                    helper.m_dwCookie = pdwCookie;
+                    helper.m_KeyUpDelegate = value;
+                    this.m_aEventSinkHelpers.Add(helper);
                 }
                 finally
                 {
@@ -535,12 +535,12 @@ namespace SuperLegendLib
                     {
                         this.Init();
                     }
-                    _DSuperLegendEvents_SinkHelper typeToAdvise = new _DSuperLegendEvents_SinkHelper();
+                    _DSuperLegendEvents_SinkHelper helper = new _DSuperLegendEvents_SinkHelper();
                     int pdwCookie = 0;
-                    this.m_ConnectionPoint.Advise(typeToAdvise, out pdwCookie);
-                    typeToAdvise.m_dwCookie = pdwCookie;
-                    typeToAdvise.m_ModifiedDelegate = value;
-                    this.m_aEventSinkHelpers.Add(typeToAdvise);
+                    this.m_ConnectionPoint.Advise(helper, out pdwCookie);
+                    helper.m_dwCookie = pdwCookie;
+                    helper.m_ModifiedDelegate = value;
+                    this.m_aEventSinkHelpers.Add(helper);
                 }
                 finally
                 {
@@ -591,12 +591,12 @@ namespace SuperLegendLib
                     {
                         this.Init();
                     }
-                    _DSuperLegendEvents_SinkHelper typeToAdvise = new _DSuperLegendEvents_SinkHelper();
+                    _DSuperLegendEvents_SinkHelper helper = new _DSuperLegendEvents_SinkHelper();
                     int pdwCookie = 0;
-                    this.m_ConnectionPoint.Advise(typeToAdvise, out pdwCookie);
-                    typeToAdvise.m_dwCookie = pdwCookie;
-                    typeToAdvise.m_EditableLayerChangedDelegate = value;
-                    this.m_aEventSinkHelpers.Add(typeToAdvise);
+                    this.m_ConnectionPoint.Advise(helper, out pdwCookie);
+                    helper.m_dwCookie = pdwCookie;
+                    helper.m_EditableLayerChangedDelegate = value;
+                    this.m_aEventSinkHelpers.Add(helper);
                 }
                 finally
                 {
@@ -647,12 +647,12 @@ namespace SuperLegendLib
                     {
                         this.Init();
                     }
-                    _DSuperLegendEvents_SinkHelper typeToAdvise = new _DSuperLegendEvents_SinkHelper();
+                    _DSuperLegendEvents_SinkHelper helper = new _DSuperLegendEvents_SinkHelper();
                     int pdwCookie = 0;
-                    this.m_ConnectionPoint.Advise(typeToAdvise, out pdwCookie);
-                    typeToAdvise.m_dwCookie = pdwCookie;
-                    typeToAdvise.m_BeforeLabelEditDelegate = value;
-                    this.m_aEventSinkHelpers.Add(typeToAdvise);
+                    this.m_ConnectionPoint.Advise(helper, out pdwCookie);
+                    helper.m_dwCookie = pdwCookie;
+                    helper.m_BeforeLabelEditDelegate = value;
+                    this.m_aEventSinkHelpers.Add(helper);
                 }
                 finally
                 {
@@ -703,12 +703,12 @@ namespace SuperLegendLib
                     {
                         this.Init();
                     }
-                    _DSuperLegendEvents_SinkHelper typeToAdvise = new _DSuperLegendEvents_SinkHelper();
+                    _DSuperLegendEvents_SinkHelper helper = new _DSuperLegendEvents_SinkHelper();
                     int pdwCookie = 0;
-                    this.m_ConnectionPoint.Advise(typeToAdvise, out pdwCookie);
-                    typeToAdvise.m_dwCookie = pdwCookie;
-                    typeToAdvise.m_AfterLabelEditDelegate = value;
-                    this.m_aEventSinkHelpers.Add(typeToAdvise);
+                    this.m_ConnectionPoint.Advise(helper, out pdwCookie);
+                    helper.m_dwCookie = pdwCookie;
+                    helper.m_AfterLabelEditDelegate = value;
+                    this.m_aEventSinkHelpers.Add(helper);
                 }
                 finally
                 {
@@ -759,12 +759,12 @@ namespace SuperLegendLib
                     {
                         this.Init();
                     }
-                    _DSuperLegendEvents_SinkHelper typeToAdvise = new _DSuperLegendEvents_SinkHelper();
+                    _DSuperLegendEvents_SinkHelper helper = new _DSuperLegendEvents_SinkHelper();
                     int pdwCookie = 0;
-                    this.m_ConnectionPoint.Advise(typeToAdvise, out pdwCookie);
-                    typeToAdvise.m_dwCookie = pdwCookie;
-                    typeToAdvise.m_CollapsedDelegate = value;
-                    this.m_aEventSinkHelpers.Add(typeToAdvise);
+                    this.m_ConnectionPoint.Advise(helper, out pdwCookie);
+                    helper.m_dwCookie = pdwCookie;
+                    helper.m_CollapsedDelegate = value;
+                    this.m_aEventSinkHelpers.Add(helper);
                 }
                 finally
                 {
@@ -815,12 +815,12 @@ namespace SuperLegendLib
                     {
                         this.Init();
                     }
-                    _DSuperLegendEvents_SinkHelper typeToAdvise = new _DSuperLegendEvents_SinkHelper();
+                    _DSuperLegendEvents_SinkHelper helper = new _DSuperLegendEvents_SinkHelper();
                     int pdwCookie = 0;
-                    this.m_ConnectionPoint.Advise(typeToAdvise, out pdwCookie);
-                    typeToAdvise.m_dwCookie = pdwCookie;
-                    typeToAdvise.m_ExpandedDelegate = value;
-                    this.m_aEventSinkHelpers.Add(typeToAdvise);
+                    this.m_ConnectionPoint.Advise(helper, out pdwCookie);
+                    helper.m_dwCookie = pdwCookie;
+                    helper.m_ExpandedDelegate = value;
+                    this.m_aEventSinkHelpers.Add(helper);
                 }
                 finally
                 {
@@ -871,12 +871,12 @@ namespace SuperLegendLib
                     {
                         this.Init();
                     }
-                    _DSuperLegendEvents_SinkHelper typeToAdvise = new _DSuperLegendEvents_SinkHelper();
+                    _DSuperLegendEvents_SinkHelper helper = new _DSuperLegendEvents_SinkHelper();
                     int pdwCookie = 0;
-                    this.m_ConnectionPoint.Advise(typeToAdvise, out pdwCookie);
-                    typeToAdvise.m_dwCookie = pdwCookie;
-                    typeToAdvise.m_NodeCheckDelegate = value;
-                    this.m_aEventSinkHelpers.Add(typeToAdvise);
+                    this.m_ConnectionPoint.Advise(helper, out pdwCookie);
+                    helper.m_dwCookie = pdwCookie;
+                    helper.m_NodeCheckDelegate = value;
+                    this.m_aEventSinkHelpers.Add(helper);
                 }
                 finally
                 {
@@ -927,12 +927,12 @@ namespace SuperLegendLib
                     {
                         this.Init();
                     }
-                    _DSuperLegendEvents_SinkHelper typeToAdvise = new _DSuperLegendEvents_SinkHelper();
+                    _DSuperLegendEvents_SinkHelper helper = new _DSuperLegendEvents_SinkHelper();
                     int pdwCookie = 0;
-                    this.m_ConnectionPoint.Advise(typeToAdvise, out pdwCookie);
-                    typeToAdvise.m_dwCookie = pdwCookie;
-                    typeToAdvise.m_NodeClickDelegate = value;
-                    this.m_aEventSinkHelpers.Add(typeToAdvise);
+                    this.m_ConnectionPoint.Advise(helper, out pdwCookie);
+                    helper.m_dwCookie = pdwCookie;
+                    helper.m_NodeClickDelegate = value;
+                    this.m_aEventSinkHelpers.Add(helper);
                 }
                 finally
                 {
@@ -983,12 +983,12 @@ namespace SuperLegendLib
                     {
                         this.Init();
                     }
-                    _DSuperLegendEvents_SinkHelper typeToAdvise = new _DSuperLegendEvents_SinkHelper();
+                    _DSuperLegendEvents_SinkHelper helper = new _DSuperLegendEvents_SinkHelper();
                     int pdwCookie = 0;
-                    this.m_ConnectionPoint.Advise(typeToAdvise, out pdwCookie);
-                    typeToAdvise.m_dwCookie = pdwCookie;
-                    typeToAdvise.m_AfterRefreshDelegate = value;
-                    this.m_aEventSinkHelpers.Add(typeToAdvise);
+                    this.m_ConnectionPoint.Advise(helper, out pdwCookie);
+                    helper.m_dwCookie = pdwCookie;
+                    helper.m_AfterRefreshDelegate = value;
+                    this.m_aEventSinkHelpers.Add(helper);
                 }
                 finally
                 {

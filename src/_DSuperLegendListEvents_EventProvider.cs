@@ -35,14 +35,14 @@ namespace SuperLegendLib
                     {
                         this.Init();
                     }
-                    _DSuperLegendListEvents_SinkHelper typeToAdvise = new _DSuperLegendListEvents_SinkHelper();
+                    _DSuperLegendListEvents_SinkHelper helper = new _DSuperLegendListEvents_SinkHelper();
                     int pdwCookie = 0;
                     // Advise runs before the delegate is stored; if it throws, nothing has been
                     // added to the list.
-                    this.m_ConnectionPoint.Advise(typeToAdvise, out pdwCookie);
-                    typeToAdvise.m_dwCookie = pdwCookie;
-                    typeToAdvise.m_ClickDelegate = value;
-                    this.m_aEventSinkHelpers.Add(typeToAdvise);
+                    this.m_ConnectionPoint.Advise(helper, out pdwCookie);
+                    helper.m_dwCookie = pdwCookie;
+                    helper.m_ClickDelegate = value;
+                    this.m_aEventSinkHelpers.Add(helper);
                 }
                 finally
                 {
@@ -104,12 +104,12 @@ namespace SuperLegendLib
                     {
                         this.Init();
                     }
-                    _DSuperLegendListEvents_SinkHelper typeToAdvise = new _DSuperLegendListEvents_SinkHelper();
+                    _DSuperLegendListEvents_SinkHelper helper = new _DSuperLegendListEvents_SinkHelper();
                     int pdwCookie = 0;
-                    this.m_ConnectionPoint.Advise(typeToAdvise, out pdwCookie);
-                    typeToAdvise.m_dwCookie = pdwCookie;
-                    typeToAdvise.m_DblClickDelegate = value;
-                    this.m_aEventSinkHelpers.Add(typeToAdvise);
+                    this.m_ConnectionPoint.Advise(helper, out pdwCookie);
+                    helper.m_dwCookie = pdwCookie;
+                    helper.m_DblClickDelegate = value;
+                    this.m_aEventSinkHelpers.Add(helper);
                 }
                 finally
                 {
@@ -160,12 +160,12 @@ namespace SuperLegendLib
                     {
                         this.Init();
                     }
-                    _DSuperLegendListEvents_SinkHelper typeToAdvise = new _DSuperLegendListEvents_SinkHelper();
+                    _DSuperLegendListEvents_SinkHelper helper = new _DSuperLegendListEvents_SinkHelper();
                     int pdwCookie = 0;
-                    this.m_ConnectionPoint.Advise(typeToAdvise, out pdwCookie);
-                    typeToAdvise.m_dwCookie = pdwCookie;
-                    typeToAdvise.m_ItemSelectedDelegate = value;
-                    this.m_aEventSinkHelpers.Add(typeToAdvise);
+                    this.m_ConnectionPoint.Advise(helper, out pdwCookie);
+                    helper.m_dwCookie = pdwCookie;
+                    helper.m_ItemSelectedDelegate = value;
+                    this.m_aEventSinkHelpers.Add(helper);
                 }
                 finally
                 {
@@ -216,12 +216,12 @@ namespace SuperLegendLib
                     {
                         this.Init();
                     }
-                    _DSuperLegendListEvents_SinkHelper typeToAdvise = new _DSuperLegendListEvents_SinkHelper();
+                    _DSuperLegendListEvents_SinkHelper helper = new _DSuperLegendListEvents_SinkHelper();
                     int pdwCookie = 0;
-                    this.m_ConnectionPoint.Advise(typeToAdvise, out pdwCookie);
-                    typeToAdvise.m_dwCookie = pdwCookie;
-                    typeToAdvise.m_MouseDownDelegate = value;
-                    this.m_aEventSinkHelpers.Add(typeToAdvise);
+                    this.m_ConnectionPoint.Advise(helper, out pdwCookie);
+                    helper.m_dwCookie = pdwCookie;
+                    helper.m_MouseDownDelegate = value;
+                    this.m_aEventSinkHelpers.Add(helper);
                 }
                 finally
                 {
@@ -272,12 +272,12 @@ namespace SuperLegendLib
                     {
                         this.Init();
                     }
-                    _DSuperLegendListEvents_SinkHelper typeToAdvise = new _DSuperLegendListEvents_SinkHelper();
+                    _DSuperLegendListEvents_SinkHelper helper = new _DSuperLegendListEvents_SinkHelper();
                     int pdwCookie = 0;
-                    this.m_ConnectionPoint.Advise(typeToAdvise, out pdwCookie);
-                    typeToAdvise.m_dwCookie = pdwCookie;
-                    typeToAdvise.m_MouseMoveDelegate = value;
-                    this.m_aEventSinkHelpers.Add(typeToAdvise);
+                    this.m_ConnectionPoint.Advise(helper, out pdwCookie);
+                    helper.m_dwCookie = pdwCookie;
+                    helper.m_MouseMoveDelegate = value;
+                    this.m_aEventSinkHelpers.Add(helper);
                 }
                 finally
                 {
@@ -328,12 +328,12 @@ namespace SuperLegendLib
                     {
                         this.Init();
                     }
-                    _DSuperLegendListEvents_SinkHelper typeToAdvise = new _DSuperLegendListEvents_SinkHelper();
+                    _DSuperLegendListEvents_SinkHelper helper = new _DSuperLegendListEvents_SinkHelper();
                     int pdwCookie = 0;
-                    this.m_ConnectionPoint.Advise(typeToAdvise, out pdwCookie);
-                    typeToAdvise.m_dwCookie = pdwCookie;
-                    typeToAdvise.m_MouseUpDelegate = value;
-                    this.m_aEventSinkHelpers.Add(typeToAdvise);
+                    this.m_ConnectionPoint.Advise(helper, out pdwCookie);
+                    helper.m_dwCookie = pdwCookie;
+                    helper.m_MouseUpDelegate = value;
+                    this.m_aEventSinkHelpers.Add(helper);
                 }
                 finally
                 {
