@@ -1,7 +1,5 @@
 namespace SuperLegendLib
 {
-	
-	
 	/// <summary>
 	/// Sink object the COM event source calls back into; each interface method forwards to the
 	/// matching delegate field. Hidden from type-library browsers and given no class interface, so
@@ -58,7 +56,7 @@ namespace SuperLegendLib
 		{
 			// Every dispatch checks for null first, so an event with no handler attached is
 			// silently dropped rather than throwing back into the COM caller.
-			if ((m_ReadyStateChangeDelegate != null))
+			if (m_ReadyStateChangeDelegate != null)
 			{
 				m_ReadyStateChangeDelegate();
 			}
@@ -66,7 +64,7 @@ namespace SuperLegendLib
 		
 		public void MouseDown(short Button, short Shift, int X, int Y)
 		{
-			if ((m_MouseDownDelegate != null))
+			if (m_MouseDownDelegate != null)
 			{
 				m_MouseDownDelegate(Button, Shift, X, Y);
 			}
@@ -74,7 +72,7 @@ namespace SuperLegendLib
 		
 		public void MouseMove(short Button, short Shift, int X, int Y)
 		{
-			if ((m_MouseMoveDelegate != null))
+			if (m_MouseMoveDelegate != null)
 			{
 				m_MouseMoveDelegate(Button, Shift, X, Y);
 			}
@@ -82,7 +80,7 @@ namespace SuperLegendLib
 		
 		public void MouseUp(short Button, short Shift, int X, int Y)
 		{
-			if ((m_MouseUpDelegate != null))
+			if (m_MouseUpDelegate != null)
 			{
 				m_MouseUpDelegate(Button, Shift, X, Y);
 			}
@@ -90,7 +88,7 @@ namespace SuperLegendLib
 		
 		public void Click()
 		{
-			if ((m_ClickDelegate != null))
+			if (m_ClickDelegate != null)
 			{
 				m_ClickDelegate();
 			}
@@ -98,7 +96,7 @@ namespace SuperLegendLib
 		
 		public void DblClick()
 		{
-			if ((m_DblClickDelegate != null))
+			if (m_DblClickDelegate != null)
 			{
 				m_DblClickDelegate();
 			}
@@ -108,9 +106,9 @@ namespace SuperLegendLib
 		/// KeyCode is passed by ref so a handler can change it and the control sees the new value
 		/// after the call returns.
 		/// </summary>
-		public void KeyDown(ref System.Int16 KeyCode, short Shift)
+		public void KeyDown(ref short KeyCode, short Shift)
 		{
-			if ((m_KeyDownDelegate != null))
+			if (m_KeyDownDelegate != null)
 			{
 				m_KeyDownDelegate(ref KeyCode, Shift);
 			}
@@ -120,17 +118,17 @@ namespace SuperLegendLib
 		/// KeyAscii is by ref; a handler's change to it is visible to the control once this
 		/// returns.
 		/// </summary>
-		public void KeyPress(ref System.Int16 KeyAscii)
+		public void KeyPress(ref short KeyAscii)
 		{
-			if ((m_KeyPressDelegate != null))
+			if (m_KeyPressDelegate != null)
 			{
 				m_KeyPressDelegate(ref KeyAscii);
 			}
 		}
 		
-		public void KeyUp(ref System.Int16 KeyCode, short Shift)
+		public void KeyUp(ref short KeyCode, short Shift)
 		{
-			if ((m_KeyUpDelegate != null))
+			if (m_KeyUpDelegate != null)
 			{
 				m_KeyUpDelegate(ref KeyCode, Shift);
 			}
@@ -138,7 +136,7 @@ namespace SuperLegendLib
 		
 		public void Modified()
 		{
-			if ((m_ModifiedDelegate != null))
+			if (m_ModifiedDelegate != null)
 			{
 				m_ModifiedDelegate();
 			}
@@ -146,7 +144,7 @@ namespace SuperLegendLib
 		
 		public void EditableLayerChanged(int LayerIndex)
 		{
-			if ((m_EditableLayerChangedDelegate != null))
+			if (m_EditableLayerChangedDelegate != null)
 			{
 				m_EditableLayerChangedDelegate(LayerIndex);
 			}
@@ -158,7 +156,7 @@ namespace SuperLegendLib
 		/// </summary>
 		public void BeforeLabelEdit(ref bool Cancel)
 		{
-			if ((m_BeforeLabelEditDelegate != null))
+			if (m_BeforeLabelEditDelegate != null)
 			{
 				m_BeforeLabelEditDelegate(ref Cancel);
 			}
@@ -169,7 +167,7 @@ namespace SuperLegendLib
 		/// </summary>
 		public void AfterLabelEdit(ref bool Cancel, string NewString)
 		{
-			if ((m_AfterLabelEditDelegate != null))
+			if (m_AfterLabelEditDelegate != null)
 			{
 				m_AfterLabelEditDelegate(ref Cancel, NewString);
 			}
@@ -177,7 +175,7 @@ namespace SuperLegendLib
 		
 		public void Collapsed(SuperMapLib.soTreeNode Node)
 		{
-			if ((m_CollapsedDelegate != null))
+			if (m_CollapsedDelegate != null)
 			{
 				m_CollapsedDelegate(Node);
 			}
@@ -185,7 +183,7 @@ namespace SuperLegendLib
 		
 		public void Expanded(SuperMapLib.soTreeNode Node)
 		{
-			if ((m_ExpandedDelegate != null))
+			if (m_ExpandedDelegate != null)
 			{
 				m_ExpandedDelegate(Node);
 			}
@@ -193,7 +191,7 @@ namespace SuperLegendLib
 		
 		public void NodeCheck(SuperMapLib.soTreeNode Node)
 		{
-			if ((m_NodeCheckDelegate != null))
+			if (m_NodeCheckDelegate != null)
 			{
 				m_NodeCheckDelegate(Node);
 			}
@@ -201,7 +199,7 @@ namespace SuperLegendLib
 		
 		public void NodeClick(SuperMapLib.soTreeNode Node)
 		{
-			if ((m_NodeClickDelegate != null))
+			if (m_NodeClickDelegate != null)
 			{
 				m_NodeClickDelegate(Node);
 			}
@@ -209,7 +207,7 @@ namespace SuperLegendLib
 		
 		public void AfterRefresh()
 		{
-			if ((m_AfterRefreshDelegate != null))
+			if (m_AfterRefreshDelegate != null)
 			{
 				m_AfterRefreshDelegate();
 			}
